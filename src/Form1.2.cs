@@ -9,10 +9,12 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
     {
         #region Update UI
 
-        int card_temp_count;
-        int card_temp_AVG_count;
-        int card_temp_avg_count;
-        int Time_temp_Second_temp;
+        delegate void UpdateUI4(string value);
+        delegate void UpdateUI6();
+        delegate void UpdateUI10(bool value);
+        delegate void UpdateUI12(string text, char[] temp, int len);
+        delegate void UpdateUI13(bool on_off, string value);
+
         // UI thread value
         private void Settimer()
         {
@@ -930,6 +932,57 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 {
                     Devices_Info.RF_Samecard_Time = Convert.ToInt32(textBox5.Text);
                 }
+            }
+        }
+
+        private void Wait_UI()
+        {
+            if (this.InvokeRequired)
+            {
+                UpdateUI6 a = new UpdateUI6(Wait_UI);
+                this.Invoke(a);
+            }//if
+            else
+            {
+                Connectionbutton.Enabled = false;
+                Loadbutton.Enabled = false;
+                button3.Enabled = false;
+                button9.Enabled = false;
+                button4.Enabled = false;
+                button14.Enabled = false;
+                button31.Enabled = false;
+                button5.Enabled = false;
+                button10.Enabled = false;
+                Start.Enabled = false;
+                this.Update();
+            }
+        }
+
+        private void SetMyForm_Lock()
+        {
+            if (this.InvokeRequired)
+            {
+                UpdateUI6 a = new UpdateUI6(SetMyForm_Lock);
+                this.Invoke(a);
+            }//if
+            else
+            {
+                Connectionbutton.Enabled = true;
+                Loadbutton.Enabled = true;
+                button3.Enabled = true;
+                button9.Enabled = true;
+                button4.Enabled = true;
+                button14.Enabled = true;
+                button31.Enabled = true;
+                button5.Enabled = true;
+                button10.Enabled = true;
+                Start.Enabled = true;
+                tabControl1.Enabled = true;
+                if (message3 != null)
+                {
+                    message3.Close();
+                    message3 = null;
+                }//if
             }
         }
 

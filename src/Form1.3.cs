@@ -202,6 +202,8 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
         private void Button10_Click(object sender, EventArgs e)
         {
+            if (Filename == "")
+                return;
             if (pictureBox1.Image != pictureBox1.BackgroundImage)
             {
                 Displaymesgbox(22);
@@ -216,8 +218,6 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             }
             Wait_UI();
             Devices_Info.RF_Active_Status = true;
-            if (Filename == "")
-                return;
             try
             {
                 BinaryReader Reader = new BinaryReader(File.Open(Filename, FileMode.Open));
@@ -994,6 +994,79 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 len = Str_len_1(Str);
                 textBox6.Text = new string(Str, 0, len);
             }
+        }
+
+        private void Connectionbutton_Click(object sender, EventArgs e)
+        {
+            if (pictureBox1.Image == pictureBox1.BackgroundImage)
+            {
+                SetMyForm_Light("RED");
+                return;
+            }//if
+            int flag = 0;
+            Comport_serial = Comport_Open(COMPortcomboBox.Text, baudrate, Comport_ReadTimeout, Comport_WriteTimeout, ref flag);
+            if (flag == 1)
+            {
+                SetMyForm_Light("GREEN");
+            }//if
+            else
+            {
+                SetMyForm_Light("RED");
+                Displaymesgbox(16);
+            }//else
+        }
+
+        private void PowerBar_Scroll(object sender, ScrollEventArgs e)
+        {
+            Powerlabel.Text = e.NewValue.ToString();
+        }
+
+        private void DbBar_Scroll(object sender, ScrollEventArgs e)
+        {
+            Dblabel.Text = "-" + e.NewValue;
+        }
+
+        private void Button12_Click(object sender, EventArgs e)
+        {
+            if (pictureBox1.Image != pictureBox1.BackgroundImage)
+            {
+                Displaymesgbox(22);
+                return;
+            }
+            if (Devices_Info.TEST_Frequency_flag)
+            {
+                Devices_Info.TEST_Frequency_flag = false;
+                button12.Enabled = false;
+                return;
+            }
+            TextBox[] frequency_box = new TextBox[4] { textBox7, textBox8, textBox9, textBox10 };
+            Devices_Info.tEST_Frequency_Info.frequency = new uint[Max_Frequency];
+            int count = 0;
+            try
+            {
+                for (int i = 0; i < frequency_box.Length; i++)
+                {
+                    if (frequency_box[i].Text != "")
+                    {
+                        Devices_Info.tEST_Frequency_Info.frequency[count] = System.Convert.ToUInt32(frequency_box[i].Text);
+                        count++;
+                    }
+                }
+                Devices_Info.tEST_Frequency_Info.Frequency_time = System.Convert.ToUInt32(textBox11.Text);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            Devices_Info.tEST_Frequency_Info.Frequency_count = count;
+            if (radioButton2.Checked)
+                Devices_Info.TEST_Frequency_MODE_flag = 2;
+            else
+                Devices_Info.TEST_Frequency_MODE_flag = 1;
+            Wait_UI();
+            Devices_Info.TEST_Frequency_flag = true;
+            Thread thread = new Thread(Cmd_Thread) { IsBackground = true };
+            thread.Start();
         }
 
         private void PictureBox1_Click(object sender, EventArgs e)

@@ -4,7 +4,9 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using System.IO;
 using System.IO.Ports;
+using System.Text;
 
 
 
@@ -744,6 +746,394 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
             }
 
+        }
+
+        private void Load_Init()
+        {
+            //------ message table ------//
+            ptr2 = new char[1, 64, 256];
+            foreach (string line in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "message.txt"), Encoding.UTF8))
+            {
+                int key = line.IndexOf('=');
+                if (key <= 0)
+                    continue;
+                int index = System.Convert.ToInt32(line.Substring(0, key));
+                for (int i = key + 1; i < line.Length; i++)
+                    ptr2[Language_Type, index, i - key - 1] = line[i];
+            }
+
+            //------ combo box items ------//
+            for (int i = 0; i < RF_Area_array.Length; i++)
+            {
+                if (RF_Area_array[i] != "")
+                    AreacomboBox.Items.Add(RF_Area_array[i]);
+            }
+            for (int i = 0; i < Max_Band; i++)
+                GroupcomboBox.Items.Add(((char)('A' + i)).ToString());
+            comboBox2.Items.AddRange(RF_RS485_Output_array);
+            comboBox5.Items.Add(RF_WG_Output_en_array[0]);
+            for (int i = 0; i < RF_WG_Output_type_array.Length; i++)
+            {
+                for (int j = 0; j < 3; j++)
+                    comboBox5.Items.Add(RF_WG_Output_type_array[i] + "/" + RF_WG_Output_len_array[j]);
+            }
+            comboBox4.Items.AddRange(new object[] { "0.1", "0.2", "0.5", "1", "2", "5" });
+            for (int i = 0; i < 12; i++)
+                comboBox3.Items.Add(i);
+            comboBox10.Items.AddRange(RF_WG_Output_type_array);
+            for (int j = 0; j < 3; j++)
+                comboBox11.Items.Add(RF_WG_Output_len_array[j]);
+            comboBox13.Items.AddRange(new object[] { "40KHz", "160KHz", "213KHz", "256KHz", "320KHz", "640KHz" });
+            comboBox14.Items.AddRange(RF_Gen2_Miller_array);
+            comboBox15.Items.AddRange(RF_Gen2_Session_array);
+            comboBox16.Items.AddRange(RF_Gen2_Pilot_tone_array);
+            comboBox17.Items.AddRange(RF_Gen2_Tari_array);
+            comboBox18.Items.AddRange(RF_Gen2_Q_array);
+
+            AreacomboBox.SelectedIndex = 0;
+            GroupcomboBox.SelectedIndex = 0;
+            comboBox2.SelectedIndex = 2;
+            comboBox5.SelectedIndex = 0;
+            comboBox4.Text = "0.1";
+            comboBox3.SelectedIndex = 1;
+            comboBox10.SelectedIndex = 0;
+            comboBox11.SelectedIndex = 0;
+            comboBox9.Text = "10";
+            comboBox12.Text = "100";
+            comboBox13.Text = "256KHz";
+            comboBox14.SelectedIndex = 1;
+            comboBox15.SelectedIndex = 1;
+            comboBox16.SelectedIndex = 0;
+            comboBox17.SelectedIndex = 2;
+            comboBox18.SelectedIndex = 4;
+            comboBox19.Text = "1";
+
+            //------ COM ports ------//
+            COMPortcomboBox.Items.AddRange(SerialPort.GetPortNames());
+            if (COMPortcomboBox.Items.Count > 0)
+                COMPortcomboBox.SelectedIndex = 0;
+
+            SetMyForm_Light("RED");
+        }
+
+        // ===================================================================================
+        //----------------------- command thread: the library calls -------------------------
+        // ==================================================================================
+
+        private bool Cmd_Check(string name, int flag)
+        {
+            Debug_msg(Debug_msg_bool, name + " : " + (flag == 1 ? "OK" : "NG"));
+            return flag == 1;
+        }
+
+        private string Buff_Str(byte[] buff, int index)
+        {
+            int len = 0;
+            while (buff[index + len] != 0x00)
+                len++;
+            return Encoding.ASCII.GetString(buff, index, len);
+        }
+
+        private bool Read_Match_Values(byte[] buff)
+        {
+            int flag = 0;
+            int count = 0;
+            Read_Parameter_Match(Comport_serial, buff, ref count, ref flag);
+            if (!Cmd_Check("Read_Parameter_Match", flag))
+                return false;
+            Devices_Info.match_Value_Infos = new Match_Value_Info[count];
+            for (int i = 0; i < count; i++)
+            {
+                int j = i * 10;
+                Devices_Info.match_Value_Infos[i].C1_1 = buff[j].ToString("X2");
+                Devices_Info.match_Value_Infos[i].C2_1 = buff[j + 1].ToString("X2");
+                Devices_Info.match_Value_Infos[i].C3_1 = buff[j + 2].ToString("X2");
+                Devices_Info.match_Value_Infos[i].Reflected_Power_1 = (buff[j + 3] * 256 + buff[j + 4]).ToString("X4");
+                Devices_Info.match_Value_Infos[i].C1_2 = buff[j + 5].ToString("X2");
+                Devices_Info.match_Value_Infos[i].C2_2 = buff[j + 6].ToString("X2");
+                Devices_Info.match_Value_Infos[i].C3_2 = buff[j + 7].ToString("X2");
+                Devices_Info.match_Value_Infos[i].Reflected_Power_2 = (buff[j + 8] * 256 + buff[j + 9]).ToString("X4");
+            }//for
+            Update_RF_Value_UI();
+            return true;
+        }
+
+        private void Cmd_Thread()
+        {
+            int flag = 1;
+            bool ok = true;
+            byte[] buff = new byte[Max_Frequency * 10];
+
+            //------ stop the reader before a command ------//
+            if (Devices_Info.read_card_flag == 0)
+            {
+                Reader_Stop(Comport_serial, ref flag);
+                ok = Cmd_Check("Reader_Stop", flag);
+                Clear_TRX_FIFO(Comport_serial);
+                Devices_Info.RF_Active_Status = false;
+            }//if
+            if (ok && Devices_Info.version_flag == 1)
+            {
+                Read_Version(Comport_serial, buff, ref flag);
+                ok = Cmd_Check("Read_Version", flag);
+                Devices_Info.Model_Name = Buff_Str(buff, 0);
+                Devices_Info.Version_Name = Buff_Str(buff, 32);
+                Read_SameCardTime(Comport_serial, buff, ref flag);
+                Cmd_Check("Read_SameCardTime", flag);
+                SetMyForm_Samecard(flag == 1);
+                if (flag == 1 && Devices_Info.RW_samecard_flag == 0)
+                    Devices_Info.RW_samecard_flag = 1;
+            }//if
+            if (ok && Devices_Info.check_rf_setting_flag == 1)
+            {
+                Check_RF_Setting(Comport_serial, buff, ref flag);
+                ok = Cmd_Check("Check_RF_Setting", flag);
+                Devices_Info.Parameter_Change_flag = (buff[0] == 1);
+            }//if
+
+            //------ write ------//
+            if (ok && Devices_Info.set_power_flag == 1)
+            {
+                Set_Power(Comport_serial, (byte)Devices_Info.RF_Power, ref flag);
+                ok = Cmd_Check("Set_Power", flag);
+            }//if
+            if (ok && Devices_Info.set_sensitivity_flag == 1)
+            {
+                Set_Sensitivity(Comport_serial, (byte)(0 - Devices_Info.RF_Sensitivity), ref flag);
+                ok = Cmd_Check("Set_Sensitivity", flag);
+            }//if
+            if (ok && Devices_Info.set_delay_flag == 1)
+            {
+                Set_Delay(Comport_serial, Devices_Info.RF_Delay, ref flag);
+                ok = Cmd_Check("Set_Delay", flag);
+            }//if
+            if (ok && Devices_Info.set_frequency_flag == 1)
+            {
+                for (int i = 0; i < Max_Frequency; i++)
+                    band[i] = i;
+                Set_Freq(Comport_serial, Max_Frequency, band, ref flag);
+                ok = Cmd_Check("Set_Freq", flag);
+            }//if
+            if (ok && Devices_Info.set_group_area_flag == 1)
+            {
+                Set_Group_Area(Comport_serial, (byte)Devices_Info.RF_Band, (byte)Devices_Info.RF_Area, ref flag);
+                ok = Cmd_Check("Set_Group_Area", flag);
+            }//if
+            if (ok && Devices_Info.set_output_flag == 1)
+            {
+                byte Outputvalue1 = (byte)(Devices_Info.RF_RS485_Output | (Devices_Info.RF_WG_Output_En << 2) | (Devices_Info.RF_WG_Output_Type << 3) | (Devices_Info.RF_WG_Output_Len << 4));
+                byte Outputvalue2 = (byte)((Devices_Info.RF_WG_Offset_Byte << 3) | Devices_Info.RF_WG_Offset_Bit);
+                Set_Output(Comport_serial, Outputvalue1, Outputvalue2, ref flag);
+                ok = Cmd_Check("Set_Output", flag);
+            }//if
+            if (ok && Devices_Info.RW_WG_472_flag == 2)
+            {
+                Set_472_WG(Comport_serial, Devices_Info.WG_472_En, Devices_Info.WG_472_Tag_Type, Devices_Info.WG_472_WG_Type, Devices_Info.WG_472_Card_Time, Devices_Info.WG_472_Send_Time, ref flag);
+                ok = Cmd_Check("Set_472_WG", flag);
+            }//if
+            if (ok && Devices_Info.RW_Gen2_flag == 2)
+            {
+                Set_Gen2(Comport_serial, Devices_Info.Link_Freq, Devices_Info.Miller, Devices_Info.Session, Devices_Info.Pilot_tone, Devices_Info.Tari, Devices_Info.Q, Devices_Info.Repeat_time, ref flag);
+                ok = Cmd_Check("Set_Gen2", flag);
+            }//if
+            if (ok && Devices_Info.RW_samecard_flag == 2)
+            {
+                Set_SameCardTime(Comport_serial, Devices_Info.RF_Samecard_Time, ref flag);
+                ok = Cmd_Check("Set_SameCardTime", flag);
+            }//if
+
+            //------ match ------//
+            if (ok && Devices_Info.write_Parameter_match_flag == 1)
+            {
+                Settimer();
+                Set_Match(Comport_serial, ref flag);
+                ok = Cmd_Check("Set_Match", flag);
+                if (ok)
+                    Devices_Info.Parameter_Change_flag = false;
+            }//if
+            if (ok && Devices_Info.set_single_match_flag == 1)
+            {
+                Settimer();
+                bool over = true;
+                while (ok && over && Devices_Info.single_Matches.Re_Try_Count > 0)
+                {
+                    Single_Match(Comport_serial, Devices_Info.single_Matches.Frequency_value, Devices_Info.single_Matches.Frequency_count, ref flag);
+                    ok = Cmd_Check("Single_Match", flag) && Read_Match_Values(buff);
+                    Devices_Info.single_Matches.Re_Try_Count--;
+                    over = false;
+                    for (int i = 0; ok && i < Devices_Info.single_Matches.Frequency_count; i++)
+                    {
+                        Match_Value_Info row = Devices_Info.match_Value_Infos[Devices_Info.single_Matches.Frequency_value[i]];
+                        if (System.Convert.ToUInt32(row.Reflected_Power_1, 16) >= Devices_Info.single_Matches.Limit_Value || System.Convert.ToUInt32(row.Reflected_Power_2, 16) >= Devices_Info.single_Matches.Limit_Value)
+                            over = true;
+                    }//for
+                }//while
+            }//if
+
+            //------ read ------//
+            if (ok && Devices_Info.read_Parameter_flag == 1)
+            {
+                Read_Parameter(Comport_serial, buff, ref flag);
+                ok = Cmd_Check("Read_Parameter", flag);
+                Devices_Info.RF_Power = buff[0];
+                Devices_Info.RF_Sensitivity = 0 - buff[1];
+                Devices_Info.RF_Delay = buff[2] * 256 + buff[3];
+                Devices_Info.RF_Delay_Str = (Devices_Info.RF_Delay / 1000.0).ToString();
+                Devices_Info.RF_Area = buff[4] & 0x0F;
+                Devices_Info.RF_Area_Str = RF_Area_array[Devices_Info.RF_Area];
+                Devices_Info.RF_Band = buff[5] % Max_Band;
+                Devices_Info.RF_Band_Str = ((char)('A' + Devices_Info.RF_Band)).ToString();
+                Devices_Info.RF_RS485_Output = buff[6] & 0x03;
+                Devices_Info.RF_RS485_Output_Str = RF_RS485_Output_array[Devices_Info.RF_RS485_Output];
+                Devices_Info.RF_WG_Output_En = (buff[6] >> 2) & 0x01;
+                Devices_Info.RF_WG_Output_Type = (buff[6] >> 3) & 0x01;
+                Devices_Info.RF_WG_Output_Len = (buff[6] >> 4) & 0x07;
+                string wg_len = RF_WG_Output_len_array[Devices_Info.RF_WG_Output_Len];
+                if (Devices_Info.RF_WG_Output_En == 0 || wg_len == RF_WG_Output_en_array[0])
+                    Devices_Info.RF_WG_Output_Str = RF_WG_Output_en_array[0];
+                else
+                    Devices_Info.RF_WG_Output_Str = RF_WG_Output_type_array[Devices_Info.RF_WG_Output_Type] + "/" + wg_len;
+                Devices_Info.RF_WG_Offset_Byte = buff[7] >> 3;
+                Devices_Info.RF_WG_Offset_Bit = buff[7] & 0x07;
+            }//if
+            if (ok && Devices_Info.RW_WG_472_flag == 1)
+            {
+                Read_472_WG(Comport_serial, buff, ref flag);
+                ok = Cmd_Check("Read_472_WG", flag);
+                Devices_Info.WG_472_En = buff[0];
+                Devices_Info.WG_472_Tag_Type = buff[1];
+                Devices_Info.WG_472_WG_Type = buff[2];
+                Devices_Info.WG_472_Card_Time = buff[3];
+                Devices_Info.WG_472_Send_Time = buff[4] * 256 + buff[5];
+            }//if
+            if (ok && Devices_Info.RW_Gen2_flag == 1)
+            {
+                Read_Gen2(Comport_serial, buff, ref flag);
+                ok = Cmd_Check("Read_Gen2", flag);
+                Devices_Info.Link_Freq = buff[0];
+                Devices_Info.Miller = buff[1];
+                Devices_Info.Session = buff[2];
+                Devices_Info.Pilot_tone = buff[3];
+                Devices_Info.Tari = buff[4];
+                Devices_Info.Q = buff[5];
+                Devices_Info.Repeat_time = buff[6];
+            }//if
+            if (ok && Devices_Info.RW_samecard_flag == 1)
+            {
+                Read_SameCardTime(Comport_serial, buff, ref flag);
+                ok = Cmd_Check("Read_SameCardTime", flag);
+                Devices_Info.RF_Samecard_Time = buff[0];
+            }//if
+            if (ok && Devices_Info.read_parameter_match_flag == 1)
+                ok = Read_Match_Values(buff);
+
+            //------ firmware ------//
+            if (ok && Devices_Info.update_erase_flag == 1)
+            {
+                RF_Update_Erase(Comport_serial, Devices_Info.Update_File, ref flag);
+                ok = Cmd_Check("RF_Update_Erase", flag);
+                if (ok)
+                    Displaymesgbox(14);
+            }//if
+            if (ok && Devices_Info.update_process_flag == 1)
+            {
+                RF_Update_Erase(Comport_serial, Devices_Info.Update_File, ref flag);
+                ok = Cmd_Check("RF_Update_Erase", flag);
+                int piece_len = 256;
+                int pieces = (int)((Devices_Info.Update_File_Len + piece_len - 1) / piece_len);
+                byte[] piece = new byte[piece_len];
+                for (long i = 0; ok && i < Devices_Info.Update_File_Len; i += piece_len)
+                {
+                    int len = (int)Math.Min(piece_len, Devices_Info.Update_File_Len - i);
+                    Array.Copy(Devices_Info.Update_File, i, piece, 0, len);
+                    RF_Update_Data(Comport_serial, piece, len, ref flag);
+                    ok = (flag == 1);
+                    Setbar(pieces);
+                }//for
+                ok = Cmd_Check("RF_Update_Data x " + pieces, flag);
+                if (ok)
+                {
+                    RF_Update_Data(Comport_serial, piece, 0, ref flag);
+                    Displaymesgbox(Cmd_Check("RF_Update_Data end", flag) ? 12 : 13);
+                }//if
+            }//if
+
+            //------ raw command ------//
+            if (ok && Devices_Info.cmd_flag == 1)
+            {
+                byte[] recv = new byte[256];
+                int length = recv.Length;
+                Send_Cmd(Comport_serial, Devices_Info.Cmd_Send_Buff, Devices_Info.Cmd_Send_Buff.Length, recv, ref length, Devices_Info.Cmd_timeout);
+                Cmd_Check("Send_Cmd", 1);
+                Devices_Info.Cmd_Recv_Buff = new byte[length];
+                Array.Copy(recv, Devices_Info.Cmd_Recv_Buff, length);
+                Update_cmd_UI();
+            }//if
+
+            //------ frequency test ------//
+            if (ok && Devices_Info.TEST_Frequency_flag)
+            {
+                TEST_Frequency_Info info = Devices_Info.tEST_Frequency_Info;
+                if (Devices_Info.TEST_Frequency_MODE_flag == 2)
+                {
+                    Set_USER_Frequency(Comport_serial, info, ref flag);
+                    ok = Cmd_Check("Set_USER_Frequency", flag);
+                }//if
+                else
+                {
+                    Set_TEST_Frequency(Comport_serial, info.Frequency_count, info.Frequency_time, info.frequency, ref flag);
+                    ok = Cmd_Check("Set_TEST_Frequency", flag);
+                }//else
+                if (ok)
+                {
+                    Frequency_test_UI(true);
+                    while (Devices_Info.TEST_Frequency_flag && Comport_serial != IntPtr.Zero)
+                        Thread.Sleep(50);
+                    Reader_Stop(Comport_serial, ref flag);
+                    Cmd_Check("Reader_Stop", flag);
+                }//if
+                Frequency_test_UI(false);
+            }//if
+
+            //------ inventory and cards ------//
+            if (ok && Devices_Info.inventory_flag == 1)
+            {
+                Inventory(Comport_serial);
+                Cmd_Check("Inventory", 1);
+                Devices_Info.RF_Active_Status = true;
+            }//if
+            byte[] read_buff = new byte[256];
+            while (ok && Devices_Info.read_card_flag == 1 && Comport_serial != IntPtr.Zero)
+            {
+                if (Devices_Info.read_card_clear_flag == 1)
+                {
+                    Clear_UI();
+                    Devices_Info.read_card_clear_flag = 0;
+                }//if
+                int length = 0;
+                if (Comport_Read(Comport_serial, ref length, read_buff) > 0 && (length == EPC_OR_TID_LEN || length == EPC_AND_TID_LEN))
+                {
+                    char[] text = new char[length - 2];
+                    char[] temp = new char[text.Length / 2];
+                    for (int i = 0; i < text.Length; i++)
+                        text[i] = (char)read_buff[i];
+                    for (int i = 0; i < temp.Length; i++)
+                        temp[i] = (char)System.Convert.ToByte(new string(text, i * 2, 2), 16);
+                    Update_Card_NUM_UI(new string(text), temp, text.Length);
+                }//if
+                else
+                {
+                    Thread.Sleep(5);
+                }//else
+            }//while
+
+            if (!ok && Comport_serial != IntPtr.Zero)
+                Displaymesgbox(15);
+            if (ok && Devices_Info.read_Parameter_flag == 1)
+                Update_RF_UI();
+            Stoptimer();
+            this.Invoke(new UpdateUI6(ReSet_Devices_flag));
+            SetMyForm_Lock();
         }
     }
 }
