@@ -81,7 +81,11 @@ public sealed class App : IDisposable
     public void Page(string tab) => Ui(() => { Get<TabControl>("tabControl1").SelectedTab = Get<TabPage>(tab); });
 
     // a click as the user makes it: queued on the UI thread, so message boxes it opens don't block the test
-    public void Click(string button) => marshal.BeginInvoke((MethodInvoker)(() => Get<Button>(button).PerformClick()));
+    public void Click(string button)
+    {
+        Assert.True(Ui(() => Get<Button>(button).CanSelect), button + " can't be clicked: hidden, or on another page");
+        marshal.BeginInvoke((MethodInvoker)(() => Get<Button>(button).PerformClick()));
+    }
     public void ClickLabel(string control, int times) => Ui(() =>
     {
         for (int i = 0; i < times; i++)
