@@ -277,6 +277,7 @@ API void Set_Match(void *h, int *flag) { CHK(1); nap(0.02 * R.nch); calc(1); R.r
 API void Single_Match(void *h, const unsigned char *rows, int count, int *flag) {
     CHK(rows && count >= 1);
     for (int i = 0; i < count; i++) CHK(rows[i] < R.nch);
+    nap(0.25 * count);                            /* re-matching takes the reader a while a channel */
     for (int i = 0; i < count; i++)
         for (int a = 0; a < 2; a++) {
             int r = rows[i];
