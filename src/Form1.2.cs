@@ -944,18 +944,17 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             }//if
             else
             {
-                Connectionbutton.Enabled = false;
-                Loadbutton.Enabled = false;
-                button3.Enabled = false;
-                button9.Enabled = false;
-                button4.Enabled = false;
-                button14.Enabled = false;
-                button31.Enabled = false;
-                button5.Enabled = false;
-                button10.Enabled = false;
-                Start.Enabled = false;
+                Cmd_Buttons(false);
                 this.Update();
             }
+        }
+
+        // the buttons that start a command, locked while one runs
+        private void Cmd_Buttons(bool value)
+        {
+            Button[] buttons = new Button[] { Connectionbutton, Loadbutton, button3, button9, button4, button14, button31, button5, button10, Start };
+            for (int i = 0; i < buttons.Length; i++)
+                buttons[i].Enabled = value;
         }
 
         private void SetMyForm_Lock()
@@ -967,16 +966,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             }//if
             else
             {
-                Connectionbutton.Enabled = true;
-                Loadbutton.Enabled = true;
-                button3.Enabled = true;
-                button9.Enabled = true;
-                button4.Enabled = true;
-                button14.Enabled = true;
-                button31.Enabled = true;
-                button5.Enabled = true;
-                button10.Enabled = true;
-                Start.Enabled = true;
+                Cmd_Buttons(true);
                 tabControl1.Enabled = true;
                 if (message3 != null)
                 {

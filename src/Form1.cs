@@ -1064,7 +1064,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 byte[] recv = new byte[256];
                 int length = recv.Length;
                 Send_Cmd(Comport_serial, Devices_Info.Cmd_Send_Buff, Devices_Info.Cmd_Send_Buff.Length, recv, ref length, Devices_Info.Cmd_timeout);
-                Cmd_Check("Send_Cmd", 1);
+                Cmd_Check("Send_Cmd", length > 0 ? 1 : 0);
                 Devices_Info.Cmd_Recv_Buff = new byte[length];
                 Array.Copy(recv, Devices_Info.Cmd_Recv_Buff, length);
                 Update_cmd_UI();
@@ -1099,7 +1099,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             if (ok && Devices_Info.inventory_flag == 1)
             {
                 Inventory(Comport_serial);
-                Cmd_Check("Inventory", 1);
+                Debug_msg(Debug_msg_bool, "Inventory");
                 Devices_Info.RF_Active_Status = true;
             }//if
             byte[] read_buff = new byte[256];

@@ -21,6 +21,13 @@ public class SettingsTests
         });
     }
 
+    static void Shows(App app, params string[] texts)
+    {
+        string[] controls = { "Powerlabel", "Dblabel", "AreacomboBox", "GroupcomboBox", "comboBox4", "comboBox2", "comboBox5", "comboBox3", "comboBox1" };
+        for (int i = 0; i < controls.Length; i++)
+            Assert.Equal(texts[i], app.Text(controls[i]));
+    }
+
     [Fact]
     public void Read_shows_the_reader_and_its_match_table()
     {
@@ -63,16 +70,8 @@ public class SettingsTests
             Choose(app, 30, 60, "Europe", "A", "0.1", "EPC", "Not output", "1", "0");
             app.Click("Loadbutton");
             app.Idle();
-            Assert.Equal("20", app.Text("Powerlabel"));
-            Assert.Equal("-70", app.Text("Dblabel"));
+            Shows(app, "20", "-70", "Japan", "C", "0.5", "TID", "TID/WG34", "2", "3");
             Assert.Equal(70, app.Ui(() => app.Get<HScrollBar>("DbBar").Value));
-            Assert.Equal("Japan", app.Text("AreacomboBox"));
-            Assert.Equal("C", app.Text("GroupcomboBox"));
-            Assert.Equal("0.5", app.Text("comboBox4"));
-            Assert.Equal("TID", app.Text("comboBox2"));
-            Assert.Equal("TID/WG34", app.Text("comboBox5"));
-            Assert.Equal("2", app.Text("comboBox3"));
-            Assert.Equal("3", app.Text("comboBox1"));
             Assert.Equal("RFC = TRUE", app.Text("label39"));
         }
     }
@@ -171,14 +170,8 @@ public class SettingsTests
             Choose(app, 3, 20, "USA", "Q", "5", "TID", "EPC/WG26", "4", "5");
             app.Click("button2");
             app.Until(() => app.Text("Powerlabel") == "30");
+            Shows(app, "30", "-60", "Europe", "A", "0.1", "EPC", "Not output", "1", "0");
             Assert.Equal(60, app.Ui(() => app.Get<HScrollBar>("DbBar").Value));
-            Assert.Equal("Europe", app.Text("AreacomboBox"));
-            Assert.Equal("A", app.Text("GroupcomboBox"));
-            Assert.Equal("0.1", app.Text("comboBox4"));
-            Assert.Equal("Not output", app.Text("comboBox5"));
-            Assert.Equal("EPC", app.Text("comboBox2"));
-            Assert.Equal("1", app.Text("comboBox3"));
-            Assert.Equal("0", app.Text("comboBox1"));
         }
     }
 
