@@ -80,11 +80,12 @@ public sealed class App : IDisposable
     public void Type(string control, string text) => Ui(() => { Get<Control>(control).Text = text; });
     public void Page(string tab) => Ui(() => { Get<TabControl>("tabControl1").SelectedTab = Get<TabPage>(tab); });
 
-    // a click as the user makes it: queued on the UI thread, so message boxes it opens don't block the test
+    // a click as the user makes it: queued on the UI thread, so that the watcher can answer the message boxes it opens
     public void Click(string button)
     {
         Assert.True(Ui(() => Get<Button>(button).CanSelect), button + " can't be clicked: hidden, or on another page");
-        marshal.BeginInvoke((MethodInvoker)(() => Get<Button>(button).PerformClick()));
+        IAsyncResult done = marshal.BeginInvoke((MethodInvoker)(() => Get<Button>(button).PerformClick()));
+        Assert.True(done.AsyncWaitHandle.WaitOne(20000), button + " did not return");
     }
     public void ClickLabel(string control, int times) => Ui(() =>
     {

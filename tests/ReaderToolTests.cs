@@ -90,7 +90,6 @@ public class ReaderToolTests
         app.Type("textBox13", "");
         app.Type("textBox12", hex);
         app.Click("button6");
-        System.Threading.Thread.Sleep(300);
         app.Idle();
         return app.Text("textBox13");
     }
