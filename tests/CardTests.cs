@@ -64,6 +64,10 @@ public class CardTests
         using (var app = new App())
         {
             Write(app, "EPC", "EPC/WG34");
+            app.Page("tabPage3");
+            app.Click("Loadbutton");   // a read stops the reader: Start must set it reading again
+            app.Idle();
+            app.Page("tabPage5");
             app.Click("Start");
             app.Until(() => Rows(app) == 3 && MaxCount(app) >= 10);
             int before = MaxCount(app);

@@ -206,6 +206,14 @@ public class SettingsTests
             Assert.Equal("250", app.Text("textBox5"));
             app.Type("textBox2", "-5");
             Assert.Equal("0", app.Text("textBox2"));
+            app.Ui(() =>
+            {
+                var scroll = typeof(ScrollBar).GetMethod("OnScroll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                scroll.Invoke(app.Get<HScrollBar>("PowerBar"), new object[] { new ScrollEventArgs(ScrollEventType.SmallDecrement, 29) });
+                scroll.Invoke(app.Get<HScrollBar>("DbBar"), new object[] { new ScrollEventArgs(ScrollEventType.SmallIncrement, 61) });
+            });
+            Assert.Equal("29", app.Text("Powerlabel"));
+            Assert.Equal("-61", app.Text("Dblabel"));
         }
     }
 }
