@@ -44,6 +44,7 @@ public class MatchTests
             app.Click("button9");
             app.Until(() => app.Get<Form4>("message3") != null);
             app.Idle();
+            Assert.Equal("RFC = FALSE", app.Text("label39"));
             Assert.Equal(52, app.Ui(() => app.Get<DataGridView>("dataGridView7").Rows.Count));
             app.Click("Loadbutton");
             app.Idle();

@@ -115,6 +115,13 @@ public class SettingsTests
             Assert.Equal("Q7", app.Text("comboBox18"));
             Assert.Equal("42", app.Text("textBox5"));
         }
+        using (var fresh = new App())
+        {
+            fresh.Connect();
+            fresh.Click("Loadbutton");
+            fresh.Idle();
+            Assert.Equal("42", fresh.Text("textBox5"));
+        }
     }
 
     [Fact]
