@@ -217,7 +217,6 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 Displaymesgbox2(30, true, "");
             }
             Wait_UI();
-            Devices_Info.RF_Active_Status = true;
             try
             {
                 BinaryReader Reader = new BinaryReader(File.Open(Filename, FileMode.Open));
@@ -235,6 +234,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 CRC16(Devices_Info.Update_File, (int)(Devices_Info.Update_File_Len - 2), ref CRC);
                 if (CRC == Devices_Info.Update_File[Devices_Info.Update_File_Len - 2] * 256 + Devices_Info.Update_File[Devices_Info.Update_File_Len - 1])
                 {
+                    Devices_Info.RF_Active_Status = true;
                     Devices_Info.update_erase_flag = 1;
                     Settimer();
                     Thread thread = new Thread(Cmd_Thread) { IsBackground = true };
@@ -341,7 +341,6 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             }
             if (message3 != null)
                 return;
-            Devices_Info.RF_Active_Status = true;
             Devices_Info.single_Matches.Frequency_value = new byte[Max_Frequency];
             int i = 0;
             for (int j = 0; j < dataGridView7.Rows.Count; j++)
@@ -365,6 +364,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                     Displaymesgbox2(58, true, "");
                 }
                 Wait_UI();
+                Devices_Info.RF_Active_Status = true;
                 Devices_Info.set_single_match_flag = 1;
                 Devices_Info.read_parameter_match_flag = 1;
                 Devices_Info.single_Matches.Re_Try_Count = System.Convert.ToInt32(textBox6.Text);
@@ -1008,6 +1008,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             if (flag == 1)
             {
                 SetMyForm_Light("GREEN");
+                Loadbutton_Click(sender, e);
             }//if
             else
             {

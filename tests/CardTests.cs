@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Numerics;
 using System.Windows.Forms;
+using Stand_Alone_RFID_Reader_Calibrator_Software;
 using Xunit;
 
 public class CardTests
@@ -55,6 +56,53 @@ public class CardTests
                 app.Click("button16");
                 app.Until(() => Rows(app) == 0);
             }
+        }
+    }
+
+    static void Start_lists_the_three_tags(App app)
+    {
+        app.Page("tabPage5");
+        app.Click("Start");
+        app.Until(() => Rows(app) == 3);
+        app.Click("Stopbutton");
+        app.Idle();
+    }
+
+    [Fact]
+    public void Start_right_after_Open_lists_the_tags()
+    {
+        using (var app = new App())
+        {
+            app.Connect();
+            Assert.Equal("UHF-SA-RFID", app.Text("label16"));
+            Start_lists_the_three_tags(app);
+        }
+    }
+
+    [Fact]
+    public void Start_lists_the_tags_after_a_command_that_ran_nothing()
+    {
+        using (var app = new App())
+        {
+            app.ClickLabel("label11", 5);
+            app.Connect();
+            app.Click("Loadbutton");
+            app.Idle();
+            app.Click("button31");     // Re-Match with no row checked
+            Assert.Null(app.Get<Form4>("message3"));
+            Start_lists_the_three_tags(app);
+
+            app.Page("tabPage3");
+            app.Click("Loadbutton");
+            app.Idle();
+            app.Set("Filename", ReaderToolTests.Firmware(300, false));
+            app.Page("tabPage6");
+            app.Click("button10");     // erase a file with a bad CRC
+            app.Until(() => app.LastMessage() != null);
+            Assert.StartsWith("CRC error,", app.LastMessage());
+            app.Idle();
+            app.Ui(() => app.Get<DataGridView>("dataGridView2").Rows.Clear());
+            Start_lists_the_three_tags(app);
         }
     }
 

@@ -100,6 +100,7 @@ public sealed class App : IDisposable
         Type("COMPortcomboBox", "COM3");
         Click("Connectionbutton");
         Until(() => Connected);
+        Idle();     // Open reads the reader, as the Read button does
     }
 
     // the run is over when Cmd_Thread has handed the window back

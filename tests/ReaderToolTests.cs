@@ -15,7 +15,7 @@ public class ReaderToolTests
     }
 
     // a firmware file as the maker ships it: the image, then its CRC16 high byte first
-    static string Firmware(int size, bool good)
+    internal static string Firmware(int size, bool good)
     {
         byte[] file = new byte[size + 2];
         new Random(size).NextBytes(file);
