@@ -717,14 +717,14 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             this.button8.Location = new Point(176, 415);
             this.button8.Name = "button8";
             this.button8.Size = new Size(80, 25);
-            this.button8.Text = "button8";
+            this.button8.Visible = false;
             // 
             // button11
             // 
             this.button11.Location = new Point(259, 415);
             this.button11.Name = "button11";
             this.button11.Size = new Size(80, 25);
-            this.button11.Text = "button11";
+            this.button11.Visible = false;
             // 
             // comboBox6
             // 
@@ -732,48 +732,49 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             this.comboBox6.Location = new Point(10, 450);
             this.comboBox6.Name = "comboBox6";
             this.comboBox6.Size = new Size(120, 21);
+            this.comboBox6.Visible = false;
             // 
             // linkLabel1
             // 
             this.linkLabel1.AutoSize = true;
             this.linkLabel1.Location = new Point(140, 453);
             this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Text = "linkLabel1";
+            this.linkLabel1.Visible = false;
             // 
             // linkLabel2
             // 
             this.linkLabel2.AutoSize = true;
             this.linkLabel2.Location = new Point(210, 453);
             this.linkLabel2.Name = "linkLabel2";
-            this.linkLabel2.Text = "linkLabel2";
+            this.linkLabel2.Visible = false;
             // 
             // label23
             // 
             this.label23.AutoSize = true;
             this.label23.Location = new Point(10, 480);
             this.label23.Name = "label23";
-            this.label23.Text = "label23";
+            this.label23.Visible = false;
             // 
             // label24
             // 
             this.label24.AutoSize = true;
             this.label24.Location = new Point(80, 480);
             this.label24.Name = "label24";
-            this.label24.Text = "label24";
+            this.label24.Visible = false;
             // 
             // label26
             // 
             this.label26.AutoSize = true;
             this.label26.Location = new Point(150, 480);
             this.label26.Name = "label26";
-            this.label26.Text = "label26";
+            this.label26.Visible = false;
             // 
             // label27
             // 
             this.label27.AutoSize = true;
             this.label27.Location = new Point(220, 480);
             this.label27.Name = "label27";
-            this.label27.Text = "label27";
+            this.label27.Visible = false;
             // 
             // groupBox1
             // 
@@ -1413,7 +1414,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             this.radioButton3.AutoSize = true;
             this.radioButton3.Location = new Point(15, 70);
             this.radioButton3.Name = "radioButton3";
-            this.radioButton3.Text = "radioButton3";
+            this.radioButton3.Visible = false;
             // 
             // groupBox5
             // 
@@ -1513,13 +1514,14 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             this.label47.AutoSize = true;
             this.label47.Location = new Point(10, 60);
             this.label47.Name = "label47";
-            this.label47.Text = "label47";
+            this.label47.Visible = false;
             // 
             // textBox16
             // 
             this.textBox16.Location = new Point(80, 57);
             this.textBox16.Name = "textBox16";
             this.textBox16.Size = new Size(80, 20);
+            this.textBox16.Visible = false;
             // 
             // button12
             // 
@@ -1534,7 +1536,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             this.label30.AutoSize = true;
             this.label30.Location = new Point(745, 60);
             this.label30.Name = "label30";
-            this.label30.Text = "label30";
+            this.label30.Visible = false;
             // 
             // tabControl2
             // 
@@ -1543,6 +1545,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             this.tabControl2.Location = new Point(10, 120);
             this.tabControl2.Name = "tabControl2";
             this.tabControl2.Size = new Size(870, 430);
+            this.tabControl2.Visible = false;
             // 
             // tabPage4
             // 
@@ -1655,14 +1658,14 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             this.label25.AutoSize = true;
             this.label25.Location = new Point(10, 105);
             this.label25.Name = "label25";
-            this.label25.Text = "label25";
+            this.label25.Visible = false;
             // 
             // label49
             // 
             this.label49.AutoSize = true;
             this.label49.Location = new Point(100, 105);
             this.label49.Name = "label49";
-            this.label49.Text = "label49";
+            this.label49.Visible = false;
             // 
             // toolStripDropDownButton1
             // 
