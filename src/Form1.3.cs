@@ -111,7 +111,10 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
         private void Button2_Click(object sender, EventArgs e)
         {
             
-            StreamReader sr = new StreamReader("ini.ini", Encoding.Default);
+            string Ini_path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini.ini");
+            if (!File.Exists(Ini_path))
+                return;
+            StreamReader sr = new StreamReader(Ini_path, Encoding.Default);
             String line;
             int count = 0;
             while ((line = sr.ReadLine()) != null)
@@ -327,7 +330,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             Wait_UI();
             Devices_Info.RF_Active_Status = true;
             Devices_Info.read_parameter_match_flag = 1;
-            Devices_Info.single_Matches.Limit_Value = System.Convert.ToInt32(textBox3.Text);
+            int.TryParse(textBox3.Text, out Devices_Info.single_Matches.Limit_Value);
             Thread thread = new Thread(Cmd_Thread) { IsBackground = true };
             thread.Start();
         }
@@ -367,8 +370,8 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 Devices_Info.RF_Active_Status = true;
                 Devices_Info.set_single_match_flag = 1;
                 Devices_Info.read_parameter_match_flag = 1;
-                Devices_Info.single_Matches.Re_Try_Count = System.Convert.ToInt32(textBox6.Text);
-                Devices_Info.single_Matches.Limit_Value = System.Convert.ToInt32(textBox3.Text);
+                int.TryParse(textBox6.Text, out Devices_Info.single_Matches.Re_Try_Count);
+                int.TryParse(textBox3.Text, out Devices_Info.single_Matches.Limit_Value);
                 Thread thread = new Thread(Cmd_Thread) { IsBackground = true };
                 thread.Start();
             }
@@ -394,7 +397,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             Devices_Info.check_rf_setting_flag = 1;
             Devices_Info.read_Parameter_flag = 1;
             Devices_Info.read_parameter_match_flag = 1;
-            Devices_Info.single_Matches.Limit_Value = System.Convert.ToInt32(textBox3.Text);
+            int.TryParse(textBox3.Text, out Devices_Info.single_Matches.Limit_Value);
             if (checkBox4.Checked)
                 Devices_Info.RW_WG_472_flag = 1;
             if (checkBox5.Checked)
@@ -958,7 +961,8 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 len = Str_len_1(Str);
                 textBox3.Text = new string(Str, 0, len);
             }
-            test = System.Convert.ToInt32(textBox3.Text);
+            if (!int.TryParse(textBox3.Text, out test))
+                return;
             for (int i = 0; i < dataGridView7.Rows.Count; i++)
             {
                 if (System.Convert.ToUInt32(dataGridView7.Rows[i].Cells[5].FormattedValue.ToString(), 16) > test)

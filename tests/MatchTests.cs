@@ -118,6 +118,20 @@ public class MatchTests
     }
 
     [Fact]
+    public void Empty_limit_and_try_boxes_read_as_zero()
+    {
+        using (var app = new App())
+        {
+            app.Type("textBox3", "abc");
+            Assert.Equal("", app.Text("textBox3"));
+            uint[] before = ReMatch(app, "", "");
+            var grid = app.Get<DataGridView>("dataGridView7");
+            Assert.True(app.Ui(() => grid.Rows.Cast<DataGridViewRow>().All(r => r.Cells[9].Style.BackColor == System.Drawing.Color.Red)));
+            Assert.Equal(before, Reflected(app, 3).Concat(Reflected(app, 7)).ToArray());
+        }
+    }
+
+    [Fact]
     public void Re_match_stops_early_once_the_rows_are_under_the_limit()
     {
         using (var app = new App())

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Stand_Alone_RFID_Reader_Calibrator_Software;
 using Xunit;
@@ -179,6 +180,26 @@ public class SettingsTests
             app.Until(() => app.Text("Powerlabel") == "30");
             Shows(app, "30", "-60", "Europe", "A", "0.1", "EPC", "Not output", "1", "0");
             Assert.Equal(60, app.Ui(() => app.Get<HScrollBar>("DbBar").Value));
+
+            // started from another folder: ini.ini is still the one beside the program; with none there, Load changes nothing
+            string folder = Environment.CurrentDirectory, ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini.ini");
+            try
+            {
+                Environment.CurrentDirectory = Path.GetTempPath();
+                Choose(app, 3, 20, "USA", "Q", "5", "TID", "EPC/WG26", "4", "5");
+                app.Click("button2");
+                Shows(app, "30", "-60", "Europe", "A", "0.1", "EPC", "Not output", "1", "0");
+                File.Move(ini, ini + ".away");
+                Choose(app, 3, 20, "USA", "Q", "5", "TID", "EPC/WG26", "4", "5");
+                app.Call("Button2_Click", null, EventArgs.Empty);   // a throw here reaches the test
+                Assert.Equal("USA", app.Text("AreacomboBox"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+                if (File.Exists(ini + ".away"))
+                    File.Move(ini + ".away", ini);
+            }
         }
     }
 
