@@ -19,10 +19,10 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             saveFileDialog1.InitialDirectory = "c:\\";
             saveFileDialog1.Filter = "ini files (*.ini)|*.ini";
             int Len;
-            Len = Str_len_3(ptr2, Language_Type, 41);
+            Len = Str_len_3(Message_Table, Language_Type, 41);
             char[] Str = new char[Len];
             for (int i = 0; i < Len; i++)
-                Str[i] = ptr2[Language_Type, 41, i];
+                Str[i] = Message_Table[Language_Type, 41, i];
             String temp = new string(Str);
 
             saveFileDialog1.Title = temp;
@@ -182,10 +182,10 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
             openFileDialog1.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
             int Len;
-            Len = Str_len_3(ptr2, Language_Type, 46);
+            Len = Str_len_3(Message_Table, Language_Type, 46);
             char[] Str = new char[Len];
             for (int i = 0; i < Len; i++)
-                Str[i] = ptr2[Language_Type, 46, i];
+                Str[i] = Message_Table[Language_Type, 46, i];
             String temp = new string(Str);
 
             openFileDialog1.Title = temp;

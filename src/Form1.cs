@@ -141,7 +141,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
         private volatile int card_temp_count = 0;
         private volatile int card_temp_AVG_count = 0;
         private volatile int card_temp_avg_count = 0;
-        private char[,,] ptr2;
+        private char[,,] Message_Table;
 
         private int Language_Type = 0;
 
@@ -418,13 +418,13 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             else
             {
 
-                int len_temp = Str_len_3(ptr2,Language_Type,0);
+                int len_temp = Str_len_3(Message_Table,Language_Type,0);
                 char[] title = new char[len_temp+1];
 
                 for (int i=0;i< len_temp;i++)
                 {
 
-                    title[i] = ptr2[Language_Type, 0, i];
+                    title[i] = Message_Table[Language_Type, 0, i];
                     title[i+1] = '\0';
 
                 }
@@ -435,18 +435,18 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                  string buff2 = "";
                  
 
-                 len_temp = Str_len_3(ptr2, Language_Type, mesg_value);
+                 len_temp = Str_len_3(Message_Table, Language_Type, mesg_value);
                 char[] msg = new char[len_temp + 1];
                 char[] msg1 = new char[len_temp + 1];
 
                 for (int i = 0; i < len_temp; i++)
                 {
-                    if (ptr2[Language_Type, mesg_value, i] == ',')
+                    if (Message_Table[Language_Type, mesg_value, i] == ',')
                     {
 
                         for (int j = 0; j < (i + 1); j++)
                         {
-                            msg1[j] = ptr2[Language_Type, mesg_value, j];
+                            msg1[j] = Message_Table[Language_Type, mesg_value, j];
                             msg1[j + 1] = '\0';
                         }
 
@@ -454,7 +454,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                         for (int j = 0; j < (len_temp - i - 1); j++)
                         {
-                            msg[j] = ptr2[Language_Type, mesg_value, (i + y)];
+                            msg[j] = Message_Table[Language_Type, mesg_value, (i + y)];
                             msg[j + 1] = '\0';
                             y++;
                         }
@@ -472,7 +472,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                         for (int j = 0; j < len_temp; j++)
                         {
-                            buff[j] = ptr2[Language_Type, mesg_value, j];
+                            buff[j] = Message_Table[Language_Type, mesg_value, j];
                             buff[j + 1] = '\0';
                         }
 
@@ -510,14 +510,14 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             {
 
                 // title "information"
-                int  len_temp = Str_len_3(ptr2, Language_Type, 0);
+                int  len_temp = Str_len_3(Message_Table, Language_Type, 0);
                
                 char[] title = new char[len_temp + 1];
 
                 for (int i = 0; i < len_temp; i++)
                 {
 
-                    title[i] = ptr2[Language_Type, 0, i];
+                    title[i] = Message_Table[Language_Type, 0, i];
                     title[i + 1] = '\0';
 
                 }
@@ -525,20 +525,20 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 string _title = new string(title, 0, Str_len_1(title));
                 
 
-                len_temp = Str_len_3(ptr2, Language_Type, mesg_value);
+                len_temp = Str_len_3(Message_Table, Language_Type, mesg_value);
                 char[] msg = new char[len_temp + 1];
                 char[] msg1 = new char[len_temp + 1];
 
                 int x = 0;
                 for (int i = 0; i < len_temp; i++)
                 {
-                    if (ptr2[Language_Type, mesg_value, i] == ',')
+                    if (Message_Table[Language_Type, mesg_value, i] == ',')
                     {
                         
 
                         for (int j = 0; j < (i + 1); j++)
                         {
-                            msg1[j] = ptr2[Language_Type, mesg_value, j];
+                            msg1[j] = Message_Table[Language_Type, mesg_value, j];
                             msg1[j + 1] = '\0';
                         }
 
@@ -548,7 +548,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                         for (int j = 0; j < (len_temp - i); j++)
                         {
-                            msg[j] = ptr2[Language_Type, mesg_value, (i + z)];
+                            msg[j] = Message_Table[Language_Type, mesg_value, (i + z)];
                             msg[j + 1] = '\0';
                             z++;
                         }
@@ -573,7 +573,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                     for (int j = 0; j < (x); j++)
                     {
-                        buff[j] = ptr2[Language_Type, mesg_value, j];
+                        buff[j] = Message_Table[Language_Type, mesg_value, j];
                         buff[j + 1] = '\0';
                     }
 
@@ -585,7 +585,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                     for (int j = 0; j < len_temp; j++)
                     {
-                        buff[j] = ptr2[Language_Type, mesg_value, j];
+                        buff[j] = Message_Table[Language_Type, mesg_value, j];
                         buff[j + 1] = '\0';
                     }
 
@@ -624,14 +624,14 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             {
 
                 // title "information"
-                int len_temp = Str_len_3(ptr2, Language_Type, 0);
+                int len_temp = Str_len_3(Message_Table, Language_Type, 0);
 
                 char[] title = new char[len_temp + 1];
 
                 for (int i = 0; i < len_temp; i++)
                 {
 
-                    title[i] = ptr2[Language_Type, 0, i];
+                    title[i] = Message_Table[Language_Type, 0, i];
                     title[i + 1] = '\0';
 
                 }
@@ -639,20 +639,20 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 string _title = new string(title, 0, Str_len_1(title));
 
 
-                len_temp = Str_len_3(ptr2, Language_Type, mesg_value);
+                len_temp = Str_len_3(Message_Table, Language_Type, mesg_value);
                 char[] msg = new char[len_temp + 1];
                 char[] msg1 = new char[len_temp + 1];
                 
                 int x = 0;
                 for (int i = 0; i < len_temp; i++)
                 {
-                    if (ptr2[Language_Type, mesg_value, i] == ',')
+                    if (Message_Table[Language_Type, mesg_value, i] == ',')
                     {
 
 
                         for (int j = 0; j < (i + 1); j++)
                         {
-                            msg1[j] = ptr2[Language_Type, mesg_value, j];
+                            msg1[j] = Message_Table[Language_Type, mesg_value, j];
                             msg1[j + 1] = '\0';
                         }
 
@@ -662,7 +662,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                         for (int j = 0; j < (len_temp - i); j++)
                         {
-                            msg[j] = ptr2[Language_Type, mesg_value, (i + z)];
+                            msg[j] = Message_Table[Language_Type, mesg_value, (i + z)];
                             msg[j + 1] = '\0';
                             z++;
                         }
@@ -687,7 +687,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                     for (int j = 0; j < (x); j++)
                     {
-                        buff[j] = ptr2[Language_Type, mesg_value, j];
+                        buff[j] = Message_Table[Language_Type, mesg_value, j];
                     }
 
                     buff1 = new string(buff, 0, Str_len_1(buff));
@@ -698,7 +698,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                     for (int j = 0; j < len_temp; j++)
                     {
-                        buff[j] = ptr2[Language_Type, mesg_value, j];
+                        buff[j] = Message_Table[Language_Type, mesg_value, j];
                         buff[j + 1] = '\0';
                     }
 
@@ -751,7 +751,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
         private void Load_Init()
         {
             //------ message table ------//
-            ptr2 = new char[1, 64, 256];
+            Message_Table = new char[1, 64, 256];
             foreach (string line in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "message.txt"), Encoding.UTF8))
             {
                 int key = line.IndexOf('=');
@@ -759,7 +759,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                     continue;
                 int index = System.Convert.ToInt32(line.Substring(0, key));
                 for (int i = key + 1; i < line.Length; i++)
-                    ptr2[Language_Type, index, i - key - 1] = line[i];
+                    Message_Table[Language_Type, index, i - key - 1] = line[i];
             }
 
             //------ combo box items ------//
