@@ -1076,8 +1076,8 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
         private void PictureBox1_Click(object sender, EventArgs e)
         {
-            UI_Count2++;
-            if (UI_Count2 == 5)
+            Debug_Count++;
+            if (Debug_Count == 5)
                 Debug_msg_bool = true;
 
         }

@@ -341,18 +341,18 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                 if (Time_temp_Second_temp != time1.Second)
                 {
-                    card_temp_avg_count++;
-                    if (card_temp_avg_count >= 2)
+                    card_temp_avg_seconds++;
+                    if (card_temp_avg_seconds >= 2)
                     {
-                        card_temp_avg_count = 2;
+                        card_temp_avg_seconds = 2;
                     }
                     if (card_temp_AVG_count == 0)
                     {
-                        card_temp_AVG_count = card_temp_count / card_temp_avg_count;
+                        card_temp_AVG_count = card_temp_count / card_temp_avg_seconds;
                     }
                     else
                     {
-                        card_temp_AVG_count = (card_temp_AVG_count * card_temp_avg_count + card_temp_count) / (card_temp_avg_count + 1);
+                        card_temp_AVG_count = (card_temp_AVG_count * card_temp_avg_seconds + card_temp_count) / (card_temp_avg_seconds + 1);
                     }
                     label35.Text = "SS:" + card_temp_AVG_count;
                     card_temp_count = 0;

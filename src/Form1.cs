@@ -140,7 +140,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
         
         private volatile int card_temp_count = 0;
         private volatile int card_temp_AVG_count = 0;
-        private volatile int card_temp_avg_count = 0;
+        private volatile int card_temp_avg_seconds = 0;
         private char[,,] Message_Table;
 
         private int Language_Type = 0;
@@ -155,7 +155,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
         private Form3 message2 = new Form3();
         private Form4 message3;
         private int UI_Count = 0;
-        private int UI_Count2 = 0;
+        private int Debug_Count = 0;
 
         // ------ control declarations ------//
         private IContainer components;
