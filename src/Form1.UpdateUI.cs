@@ -81,9 +81,9 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 String str_temp2 = "";
                 byte[] byte_temp1 = new byte[temp.Length];
                 byte[] byte_temp2 = new byte[temp.Length];
-                string str_wg26 = "";
-                string str_wg2634 = "";
-                string str_wg = "";
+                string str_aba = "";
+                string str_wg55 = "";
+                string str_all = "";
                 if (Devices_Info.RF_RS485_Output_Str == "EPC+TID")
                 {
 
@@ -162,21 +162,21 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 {
                     if (str_temp1 != "")
                     {
-                        byte[] byte_temp_wg34 = new byte[3];
-                        WG_num(byte_temp1, byte_temp_wg34, 3, (byte)(Devices_Info.RF_WG_Offset_Byte), (byte)(Devices_Info.RF_WG_Offset_Bit));
-                        int tt = ((byte_temp_wg34[0] << 16) + (byte_temp_wg34[1] << 8) + byte_temp_wg34[2]);
-                        str_wg26 = tt.ToString().PadLeft(10, '0');
-                        int WG_2634_1 = byte_temp_wg34[0];
-                        int WG_2634_2 = ((byte_temp_wg34[1] << 8) + byte_temp_wg34[2]);
-                        str_wg2634 = WG_2634_1.ToString().PadLeft(5, '0') + ":" + WG_2634_2.ToString().PadLeft(5, '0');
-                        str_wg = BitConverter.ToString(byte_temp_wg34).Replace("-", "");
+                        byte[] byte_temp_wg26 = new byte[3];
+                        WG_num(byte_temp1, byte_temp_wg26, 3, (byte)(Devices_Info.RF_WG_Offset_Byte), (byte)(Devices_Info.RF_WG_Offset_Bit));
+                        int tt = ((byte_temp_wg26[0] << 16) + (byte_temp_wg26[1] << 8) + byte_temp_wg26[2]);
+                        str_aba = tt.ToString().PadLeft(10, '0');
+                        int WG_2634_1 = byte_temp_wg26[0];
+                        int WG_2634_2 = ((byte_temp_wg26[1] << 8) + byte_temp_wg26[2]);
+                        str_wg55 = WG_2634_1.ToString().PadLeft(5, '0') + ":" + WG_2634_2.ToString().PadLeft(5, '0');
+                        str_all = BitConverter.ToString(byte_temp_wg26).Replace("-", "");
 
                     }//if
                     else
                     {
-                        str_wg26 = rs485_output_set_err1;
-                        str_wg2634 = rs485_output_set_err1;
-                        str_wg = rs485_output_set_err1;
+                        str_aba = rs485_output_set_err1;
+                        str_wg55 = rs485_output_set_err1;
+                        str_all = rs485_output_set_err1;
                     }//else
 
                 }//if(Devices_Info.RF_WG_Output_Str=="EPC/WG26")
@@ -187,21 +187,21 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                         byte[] byte_temp_wg34 = new byte[4];
                         WG_num(byte_temp1, byte_temp_wg34, 4, (byte)(Devices_Info.RF_WG_Offset_Byte), (byte)(Devices_Info.RF_WG_Offset_Bit));
                         int tt = ((byte_temp_wg34[0] << 24) + (byte_temp_wg34[1] << 16) + (byte_temp_wg34[2] << 8) + byte_temp_wg34[3]);
-                        str_wg26 = tt.ToString().PadLeft(10, '0');
+                        str_aba = tt.ToString().PadLeft(10, '0');
 
                         int WG_2634_1 = ((byte_temp_wg34[0] << 8) + byte_temp_wg34[1]);
                         int WG_2634_2 = ((byte_temp_wg34[2] << 8) + byte_temp_wg34[3]);
-                        str_wg2634 = WG_2634_1.ToString().PadLeft(5, '0') + ":" + WG_2634_2.ToString().PadLeft(5, '0');
+                        str_wg55 = WG_2634_1.ToString().PadLeft(5, '0') + ":" + WG_2634_2.ToString().PadLeft(5, '0');
 
 
-                        str_wg = BitConverter.ToString(byte_temp_wg34).Replace("-", "");
+                        str_all = BitConverter.ToString(byte_temp_wg34).Replace("-", "");
 
                     }//if
                     else
                     {
-                        str_wg26 = rs485_output_set_err1;
-                        str_wg2634 = rs485_output_set_err1;
-                        str_wg = rs485_output_set_err1;
+                        str_aba = rs485_output_set_err1;
+                        str_wg55 = rs485_output_set_err1;
+                        str_all = rs485_output_set_err1;
                     }//else
                 }//if(Devices_Info.RF_WG_Output_Str=="EPC/WG34")
                 else if (Devices_Info.RF_WG_Output_Str == "EPC/WG66")
@@ -210,34 +210,34 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                     {
                         byte[] byte_temp_wg66 = new byte[8];
                         WG_num(byte_temp1, byte_temp_wg66, 8, (byte)(Devices_Info.RF_WG_Offset_Byte), (byte)(Devices_Info.RF_WG_Offset_Bit));
-                        str_wg = BitConverter.ToString(byte_temp_wg66).Replace("-", "");
+                        str_all = BitConverter.ToString(byte_temp_wg66).Replace("-", "");
                     }//if
                     else
                     {
-                        str_wg26 = rs485_output_set_err1;
-                        str_wg2634 = rs485_output_set_err1;
-                        str_wg = rs485_output_set_err1;
+                        str_aba = rs485_output_set_err1;
+                        str_wg55 = rs485_output_set_err1;
+                        str_all = rs485_output_set_err1;
                     }//else
                 }//if(Devices_Info.RF_WG_Output_Str=="EPC/WG66")
                 else if (Devices_Info.RF_WG_Output_Str == "TID/WG26")
                 {
                     if (str_temp2 != "")
                     {
-                        byte[] byte_temp_wg34 = new byte[3];
-                        WG_num(byte_temp2, byte_temp_wg34, 3, (byte)(Devices_Info.RF_WG_Offset_Byte), (byte)(Devices_Info.RF_WG_Offset_Bit));
-                        int tt = ((byte_temp_wg34[0] << 16) + (byte_temp_wg34[1] << 8) + byte_temp_wg34[2]);
-                        str_wg26 = tt.ToString().PadLeft(10, '0');
-                        int WG_2634_1 = byte_temp_wg34[0];
-                        int WG_2634_2 = ((byte_temp_wg34[1] << 8) + byte_temp_wg34[2]);
-                        str_wg2634 = WG_2634_1.ToString().PadLeft(5, '0') + ":" + WG_2634_2.ToString().PadLeft(5, '0');
-                        str_wg = BitConverter.ToString(byte_temp_wg34).Replace("-", "");
+                        byte[] byte_temp_wg26 = new byte[3];
+                        WG_num(byte_temp2, byte_temp_wg26, 3, (byte)(Devices_Info.RF_WG_Offset_Byte), (byte)(Devices_Info.RF_WG_Offset_Bit));
+                        int tt = ((byte_temp_wg26[0] << 16) + (byte_temp_wg26[1] << 8) + byte_temp_wg26[2]);
+                        str_aba = tt.ToString().PadLeft(10, '0');
+                        int WG_2634_1 = byte_temp_wg26[0];
+                        int WG_2634_2 = ((byte_temp_wg26[1] << 8) + byte_temp_wg26[2]);
+                        str_wg55 = WG_2634_1.ToString().PadLeft(5, '0') + ":" + WG_2634_2.ToString().PadLeft(5, '0');
+                        str_all = BitConverter.ToString(byte_temp_wg26).Replace("-", "");
 
                     }//if
                     else
                     {
-                        str_wg26 = rs485_output_set_err2;
-                        str_wg2634 = rs485_output_set_err2;
-                        str_wg = rs485_output_set_err2;
+                        str_aba = rs485_output_set_err2;
+                        str_wg55 = rs485_output_set_err2;
+                        str_all = rs485_output_set_err2;
                     }//else
                 }//if(Devices_Info.RF_WG_Output_Str=="TID/WG26")
                 else if (Devices_Info.RF_WG_Output_Str == "TID/WG34")
@@ -247,20 +247,20 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                         byte[] byte_temp_wg34 = new byte[4];
                         WG_num(byte_temp2, byte_temp_wg34, 4, (byte)(Devices_Info.RF_WG_Offset_Byte), (byte)(Devices_Info.RF_WG_Offset_Bit));
                         int tt = ((byte_temp_wg34[0] << 24) + (byte_temp_wg34[1] << 16) + (byte_temp_wg34[2] << 8) + byte_temp_wg34[3]);
-                        str_wg26 = tt.ToString().PadLeft(10, '0');
+                        str_aba = tt.ToString().PadLeft(10, '0');
 
                         int WG_2634_1 = ((byte_temp_wg34[0] << 8) + byte_temp_wg34[1]);
                         int WG_2634_2 = ((byte_temp_wg34[2] << 8) + byte_temp_wg34[3]);
-                        str_wg2634 = WG_2634_1.ToString().PadLeft(5, '0') + ":" + WG_2634_2.ToString().PadLeft(5, '0');
+                        str_wg55 = WG_2634_1.ToString().PadLeft(5, '0') + ":" + WG_2634_2.ToString().PadLeft(5, '0');
 
-                        str_wg = BitConverter.ToString(byte_temp_wg34).Replace("-", "");
+                        str_all = BitConverter.ToString(byte_temp_wg34).Replace("-", "");
 
                     }//if
                     else
                     {
-                        str_wg26 = rs485_output_set_err2;
-                        str_wg2634 = rs485_output_set_err2;
-                        str_wg = rs485_output_set_err2;
+                        str_aba = rs485_output_set_err2;
+                        str_wg55 = rs485_output_set_err2;
+                        str_all = rs485_output_set_err2;
                     }//else
                 }//if(Devices_Info.RF_WG_Output_Str=="TID/WG34")
                 else if (Devices_Info.RF_WG_Output_Str == "TID/WG66")
@@ -269,13 +269,13 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                     {
                         byte[] byte_temp_wg66 = new byte[8];
                         WG_num(byte_temp2, byte_temp_wg66, 8, (byte)(Devices_Info.RF_WG_Offset_Byte), (byte)(Devices_Info.RF_WG_Offset_Bit));
-                        str_wg = BitConverter.ToString(byte_temp_wg66).Replace("-", "");
+                        str_all = BitConverter.ToString(byte_temp_wg66).Replace("-", "");
                     }//if
                     else
                     {
-                        str_wg26 = rs485_output_set_err2;
-                        str_wg2634 = rs485_output_set_err2;
-                        str_wg = rs485_output_set_err2;
+                        str_aba = rs485_output_set_err2;
+                        str_wg55 = rs485_output_set_err2;
+                        str_all = rs485_output_set_err2;
                     }//else
                 }//if(Devices_Info.RF_WG_Output_Str=="TID/WG66")
 
@@ -303,38 +303,38 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                         dataGridView2.Rows[jj].Cells[18].Value = count.ToString();
 
                         dataGridView2.Rows[jj].Cells[1].Value = time1.Year + "/" + time1.Month + "/" + time1.Day + " " + time1.Hour + ":" + time1.Minute + ":" + time1.Second + ":" + time1.Millisecond;
-                        dataGridView2.Rows[jj].Cells[4].Value = str_wg2634;
-                        dataGridView2.Rows[jj].Cells[5].Value = str_wg26;
-                        dataGridView2.Rows[jj].Cells[6].Value = str_wg;
+                        dataGridView2.Rows[jj].Cells[4].Value = str_wg55;
+                        dataGridView2.Rows[jj].Cells[5].Value = str_aba;
+                        dataGridView2.Rows[jj].Cells[6].Value = str_all;
 
-                        dataGridView2.Rows[jj].Cells[7].Value = str_wg2634;
-                        dataGridView2.Rows[jj].Cells[8].Value = str_wg26;
-                        dataGridView2.Rows[jj].Cells[9].Value = str_wg;
+                        dataGridView2.Rows[jj].Cells[7].Value = str_wg55;
+                        dataGridView2.Rows[jj].Cells[8].Value = str_aba;
+                        dataGridView2.Rows[jj].Cells[9].Value = str_all;
 
-                        dataGridView2.Rows[jj].Cells[10].Value = str_wg;
+                        dataGridView2.Rows[jj].Cells[10].Value = str_all;
 
-                        dataGridView2.Rows[jj].Cells[11].Value = str_wg2634;
-                        dataGridView2.Rows[jj].Cells[12].Value = str_wg26;
-                        dataGridView2.Rows[jj].Cells[13].Value = str_wg;
+                        dataGridView2.Rows[jj].Cells[11].Value = str_wg55;
+                        dataGridView2.Rows[jj].Cells[12].Value = str_aba;
+                        dataGridView2.Rows[jj].Cells[13].Value = str_all;
 
-                        dataGridView2.Rows[jj].Cells[14].Value = str_wg2634;
-                        dataGridView2.Rows[jj].Cells[15].Value = str_wg26;
-                        dataGridView2.Rows[jj].Cells[16].Value = str_wg;
+                        dataGridView2.Rows[jj].Cells[14].Value = str_wg55;
+                        dataGridView2.Rows[jj].Cells[15].Value = str_aba;
+                        dataGridView2.Rows[jj].Cells[16].Value = str_all;
 
-                        dataGridView2.Rows[jj].Cells[17].Value = str_wg;
+                        dataGridView2.Rows[jj].Cells[17].Value = str_all;
                         break;
                     }//if
                     else if (jj == dataGridView2.Rows.Count - 1)
                     {
                         dataGridView2.Rows.Add((dataGridView2.Rows.Count + 1).ToString(), time1.Year + "/" + time1.Month + "/" + time1.Day + " " + time1.Hour + ":" + time1.Minute + ":" + time1.Second + ":" + time1.Millisecond, str_temp1, str_temp2,
-                        str_wg2634, str_wg26, str_wg, str_wg2634, str_wg26, str_wg, str_wg, str_wg2634, str_wg26, str_wg, str_wg2634, str_wg26, str_wg, str_wg, (1).ToString(), u16CRC.ToString());
+                        str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, (1).ToString(), u16CRC.ToString());
                         break;
                     }//else
                 }//for
                 if (dataGridView2.Rows.Count == 0)
                 {
                     dataGridView2.Rows.Add((dataGridView2.Rows.Count + 1).ToString(), time1.Year + "/" + time1.Month + "/" + time1.Day + " " + time1.Hour + ":" + time1.Minute + ":" + time1.Second + ":" + time1.Millisecond, str_temp1, str_temp2,
-            str_wg2634, str_wg26, str_wg, str_wg2634, str_wg26, str_wg, str_wg, str_wg2634, str_wg26, str_wg, str_wg2634, str_wg26, str_wg, str_wg, (1).ToString(), u16CRC.ToString());
+            str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, (1).ToString(), u16CRC.ToString());
                 }
 
                 card_temp_count++;
