@@ -53,10 +53,8 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
             FileName_temp = saveFileDialog1.FileName;
             Filename = saveFileDialog1.FileName;
             FileStream m = new FileStream(Filename, FileMode.Create);
-            byte[] getbyte = new byte[9];
-            byte[] getbyte1 = new byte[2];
-            getbyte = Encoding.Default.GetBytes("[Setting]");
-            getbyte1 = Encoding.Default.GetBytes("\r\n");
+            byte[] getbyte = Encoding.Default.GetBytes("[Setting]");
+            byte[] getbyte1 = Encoding.Default.GetBytes("\r\n");
             m.Write(getbyte, 0, 9);
             m.Write(getbyte1, 0, 2);
 
@@ -124,7 +122,6 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 {
                     Str[i] = line[i];
                 }
-                char[] Temp = new char[EPC_AND_TID_LEN];
                 int j;
                 try
                 {
@@ -936,7 +933,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
         private void TextBox3_TextChanged(object sender, EventArgs e)
         {
-            int test;
+            int limit;
             try
             {
                 if (System.Convert.ToInt32(textBox3.Text) > 65535)
@@ -961,13 +958,13 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 len = Str_len_1(Str);
                 textBox3.Text = new string(Str, 0, len);
             }
-            if (!int.TryParse(textBox3.Text, out test))
+            if (!int.TryParse(textBox3.Text, out limit))
                 return;
             for (int i = 0; i < dataGridView7.Rows.Count; i++)
             {
-                if (System.Convert.ToUInt32(dataGridView7.Rows[i].Cells[5].FormattedValue.ToString(), 16) > test)
+                if (System.Convert.ToUInt32(dataGridView7.Rows[i].Cells[5].FormattedValue.ToString(), 16) > limit)
                     dataGridView7.Rows[i].Cells[5].Style.BackColor = Color.Red;
-                if (System.Convert.ToUInt32(dataGridView7.Rows[i].Cells[9].FormattedValue.ToString(), 16) > test)
+                if (System.Convert.ToUInt32(dataGridView7.Rows[i].Cells[9].FormattedValue.ToString(), 16) > limit)
                     dataGridView7.Rows[i].Cells[9].Style.BackColor = Color.Red;
             }
         }

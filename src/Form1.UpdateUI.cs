@@ -327,14 +327,14 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                     else if (jj == dataGridView2.Rows.Count - 1)
                     {
                         dataGridView2.Rows.Add((dataGridView2.Rows.Count + 1).ToString(), time1.Year + "/" + time1.Month + "/" + time1.Day + " " + time1.Hour + ":" + time1.Minute + ":" + time1.Second + ":" + time1.Millisecond, str_temp1, str_temp2,
-                        str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, (1).ToString(), u16CRC.ToString());
+                        str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, "1", u16CRC.ToString());
                         break;
                     }//else
                 }//for
                 if (dataGridView2.Rows.Count == 0)
                 {
                     dataGridView2.Rows.Add((dataGridView2.Rows.Count + 1).ToString(), time1.Year + "/" + time1.Month + "/" + time1.Day + " " + time1.Hour + ":" + time1.Minute + ":" + time1.Second + ":" + time1.Millisecond, str_temp1, str_temp2,
-            str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, (1).ToString(), u16CRC.ToString());
+            str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, str_wg55, str_aba, str_all, str_wg55, str_aba, str_all, str_all, "1", u16CRC.ToString());
                 }
 
                 card_temp_count++;
@@ -784,7 +784,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                     try
                     {
                         Comport_Close(Comport_serial);
-                        Comport_serial = (IntPtr)(0);
+                        Comport_serial = IntPtr.Zero;
                     }
                     catch (Exception)
                     {

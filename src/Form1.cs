@@ -146,7 +146,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
         private int Language_Type = 0;
 
         // ------ handle declarations ---------//
-        private IntPtr Comport_serial = (IntPtr)0;
+        private IntPtr Comport_serial = IntPtr.Zero;
 
         // ------ structure variable declarations ------//
         private Device_cmd_info Devices_Info;
@@ -606,7 +606,7 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
                 message2.label1.Text = buff1 + "\n" + buff2 +"         ";
                 message2.Text = _title;
                 message2.Size = new Size(message2.label1.Size.Width + message2.label1.Location.X * 2, message2.label1.Size.Height + 120);
-                message2.button1.Location = new Point(message2.Size.Width / 2 - message2.button1.Size.Width-Max_Comport_Len, message2.label1.Location.Y + message2.label1.Size.Height + 5);
+                message2.button1.Location = new Point(message2.Size.Width / 2 - message2.button1.Size.Width-20, message2.label1.Location.Y + message2.label1.Size.Height + 5);
                 message2.button2.Location = new Point(message2.Size.Width / 2 , message2.label1.Location.Y + message2.label1.Size.Height + 5);
                 message2.ShowDialog();
             }
@@ -711,13 +711,13 @@ namespace Stand_Alone_RFID_Reader_Calibrator_Software
 
                 if (msg.Length != 0)
                 {
-                    message3.label1.Text = buff1 + "\n" + buff2 ?? "";
+                    message3.label1.Text = buff1 + "\n" + buff2;
                    
                    
                 }
                 else
                 {
-                    message3.label1.Text = buff1 ?? "";
+                    message3.label1.Text = buff1;
                    
                 }
 
