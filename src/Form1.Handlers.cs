@@ -1,13 +1,9 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
-using System.Resources;
-using System.Runtime.ExceptionServices;
-using System.Media;
 namespace Stand_Alone_RFID_Reader_Calibrator_Software
 {
     public partial class Form1 : Form

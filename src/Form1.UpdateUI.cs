@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.IO.Ports;
 
 namespace Stand_Alone_RFID_Reader_Calibrator_Software
 {
